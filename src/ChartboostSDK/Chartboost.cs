@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace ChartboostSDK
+{
+	public enum CBStatusBarBehavior
+	{
+		Ignore,
+		RespectButtons,
+		Respect
+	}
+
+	public enum CBLevelType
+	{
+		/// <summary>
+		/// Numbering starts at 1, so the later members are 2 to 5.
+		/// </summary>
+		HIGHEST_LEVEL_REACHED = 1,
+		CURRENT_AREA,
+		CHARACTER_LEVEL,
+		OTHER_SEQUENTIAL,
+		OTHER_NONSEQUENTIAL
+	}
+
+	public enum CBClickError
+	{
+		UriInvalid,
+		UriUnrecognized,
+		AgeGateFailure,
+		Internal
+	}
+}
