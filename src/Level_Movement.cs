@@ -41,7 +41,7 @@ public class Level_Movement : MonoBehaviour {
 
 		// The first delay is also random, so the first platform does not appear at a fixed time.
 		Random_Spawn_Time = Random.Range (Spawn_Time_Min, Spawn_Time_Max);		// The time value will have a base from the values below, set random first
-		Currency_Score = PlayerPrefs.GetInt ("Currency_Score");					// Simple currency checking from PlayerPrefs so it wont carry over in a certain gameplay
+		Currency_Score = PlayerPrefs.GetInt ("Currency_HScore");					// Simple currency checking from PlayerPrefs so it wont carry over in a certain gameplay
 	}
 	
 	// Update is called once per frame
