@@ -41,8 +41,7 @@ namespace UnityEngine {
 		}
 
 		static GameObject Copy (GameObject original, Transform parent, Dictionary<Object, Object> copies) {
-			var copy = new GameObject (original.name) { tag = original.tag };
-			copy.SetActive (original.activeSelf);
+			var copy = new GameObject (original.name) { tag = original.tag, activeSelf = original.activeSelf };
 			copy.transform.parent = parent;
 			copy.transform.localPosition = original.transform.localPosition;
 			copy.transform.rotation = original.transform.rotation;
@@ -89,7 +88,7 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public bool activeSelf { get; private set; } = true;
+		public bool activeSelf { get; internal set; } = true;
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool value) {
