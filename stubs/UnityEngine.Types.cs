@@ -78,10 +78,7 @@ namespace UnityEngine {
 
 		// t goes 0 to length and back.
 		public static float PingPong (float t, float length) {
-			float r = t % (2 * length);
-			if (r < 0)
-				r += 2 * length;
-			return length - Math.Abs (r - length);
+			return length - Math.Abs (t % (2 * length) - length);
 		}
 
 		// Lerps by the shortest way round.

@@ -222,9 +222,8 @@ namespace UnityEngine {
 			Wake ();
 		}
 
-		// One frame: Awake, Start, Update, then the end-of-frame destroys and scene load.
+		// One frame: Start, Update, then the end-of-frame destroys and scene load.
 		public static void Frame () {
-			Wake ();
 			MonoBehaviour[] live = Running ();
 			foreach (MonoBehaviour b in live.Where (b => !b.started)) {
 				b.started = true;
