@@ -162,7 +162,7 @@ public static class Program {
 			platforms[i].AddComponent<Floor_State> ().Touch_Score = touch_Scores[i];
 		}
 		Floor_Movement moving = platforms[2].AddComponent<Floor_Movement> ();
-		moving.Move_Speed = 0.02f;
+		moving.Move_Speed = 1.2f;
 		moving.Switch_Time = 1;
 		moving.Direction = new Vector2 (0, 1);
 		GameObject cloud = Child ("Cloud", prefabs);
@@ -173,7 +173,7 @@ public static class Program {
 		level.Spawn_Object = platforms[0];
 		level.Spawn_Object2 = platforms[1];
 		level.Spawn_Object3 = platforms[2];
-		level.Move_Speed = 0.05f;
+		level.Move_Speed = 3;
 		level.Spawn_Time_Min = 0.5f;
 		level.Spawn_Time_Max = 1.5f;
 		level.YSpawn_Min = -2;
@@ -210,14 +210,14 @@ public static class Program {
 		background.AddComponent<SpriteRenderer> ();
 		background.AddComponent<Alpha> ().Alpha_Variable = 0.5f;
 		Background_Shift shift = background.AddComponent<Background_Shift> ();
-		shift.Move_Speed = 0.01f;
+		shift.Move_Speed = 0.6f;
 		shift.Destroy_X = -20;
 		shift.XSpawn = 20;
 		shift.ZSpawn = 10;
 
 		Level_Change clouds = new GameObject ("Clouds").AddComponent<Level_Change> ();
 		clouds.Spawn_Object = cloud;
-		clouds.Move_Speed = 0.02f;
+		clouds.Move_Speed = 1.2f;
 		clouds.Spawn_Time = 2;
 		clouds.XSpawn = 12;
 		clouds.YSpawn = 4;

@@ -28,7 +28,7 @@ public class Audio_Manager : MonoBehaviour
 		}
 		else
 		{
-            Destroy(Music);
+            Destroy(gameObject);
         }
 	}
 

@@ -16,8 +16,7 @@ public class Background_Shift : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// The step is per frame and not scaled by deltaTime.
-		transform.Translate(Vector3.left * Move_Speed);
+		transform.Translate(Vector3.left * Move_Speed * Time.deltaTime);
 
 		if (transform.position.x < Destroy_X) 			// if box is out of camera, it will move back to its spawn point
 		{

@@ -17,7 +17,7 @@ public class Floor_Movement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		transform.Translate(Direction * Move_Speed);
+		transform.Translate(Direction * Move_Speed * Time.deltaTime);
 
 		Switch_Time -= Time.deltaTime;
 

@@ -27,7 +27,7 @@ public class Highscore_Manager : MonoBehaviour {
 		}
 		else
 		{ 
-			Destroy(Temp); 
+			Destroy(gameObject); 
 		}
 		// HScore is zeroed on every Awake, including in each new copy a scene load creates.
 		PlayerPrefs.SetInt("HScore", 0);

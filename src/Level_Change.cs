@@ -28,7 +28,7 @@ public class Level_Change : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		transform.Translate(Vector3.left * Move_Speed);
+		transform.Translate(Vector3.left * Move_Speed * Time.deltaTime);
 
 		Spawn_Time -= Time.deltaTime;			// Subtract time
 

@@ -47,7 +47,7 @@ public class Level_Movement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		transform.Translate(Vector3.left * Move_Speed);				// moves this gameobject to the left so it make us think the camera is moving
+		transform.Translate(Vector3.left * Move_Speed * Time.deltaTime);				// moves this gameobject to the left so it make us think the camera is moving
 
 		// A new delay is drawn every frame, but only the one drawn in the frame the timer expires
 		// is used.

@@ -111,6 +111,13 @@ public class Jobs : IDisposable {
 		Assert.True (music);
 		Assert.Same (music, Get<AudioSource> ("Audio Manager"));
 		Assert.All (Sounds (), s => Assert.True (s.mute));
+		// The scene's own copy is gone, so the name finds only the kept one.
+		music.gameObject.name = "Kept";
+		try {
+			Assert.Null (GameObject.Find ("Audio Manager"));
+		} finally {
+			music.gameObject.name = "Audio Manager";
+		}
 	}
 
 	[Fact]
@@ -242,7 +249,7 @@ public class Jobs : IDisposable {
 			Transform[] before = world.Cast<Transform> ().ToArray ();
 			Engine.Frame ();
 			since++;
-			Assert.Equal (x - level.Move_Speed, world.position.x, 4);
+			Assert.Equal (x - level.Move_Speed * Time.deltaTime, world.position.x, 4);
 			foreach (Transform p in world.Cast<Transform> ().Except (before)) {
 				Assert.Equal (level.XSpawn, p.position.x, 3);
 				Assert.InRange (p.position.y, level.YSpawn_Min, level.YSpawn_Max);
@@ -253,7 +260,7 @@ public class Jobs : IDisposable {
 				}
 			}
 		}
-		Assert.Equal (level.XSpawn - level.Move_Speed * since, first.position.x, 3);
+		Assert.Equal (level.XSpawn - level.Move_Speed * Time.deltaTime * since, first.position.x, 3);
 	}
 
 	[Fact]
@@ -266,7 +273,7 @@ public class Jobs : IDisposable {
 			Assert.True (frame < 400);
 			Transform[] before = clouds.Cast<Transform> ().ToArray ();
 			Engine.Frame ();
-			Assert.Equal (x - change.Move_Speed * frame, clouds.position.x, 3);
+			Assert.Equal (x - change.Move_Speed * Time.deltaTime * frame, clouds.position.x, 3);
 			foreach (Transform cloud in clouds.Cast<Transform> ().Except (before)) {
 				Near (new Vector3 (change.XSpawn, change.YSpawn, 1), cloud.position);
 				spawns.Add (frame);
@@ -281,8 +288,8 @@ public class Jobs : IDisposable {
 		Background_Shift shift = background.GetComponent<Background_Shift> ();
 		float x = background.position.x;
 		Type ("frames 1");
-		Assert.Equal (x - shift.Move_Speed, background.position.x, 4);
-		background.position = new Vector3 (shift.Destroy_X + shift.Move_Speed / 2, 0, 10);
+		Assert.Equal (x - shift.Move_Speed * Time.deltaTime, background.position.x, 4);
+		background.position = new Vector3 (shift.Destroy_X + shift.Move_Speed * Time.deltaTime / 2, 0, 10);
 		Type ("frames 1");
 		Near (new Vector3 (shift.XSpawn, shift.YSpawn, shift.ZSpawn), background.position);
 	}
@@ -294,7 +301,7 @@ public class Jobs : IDisposable {
 		float y = platform.position.y, speed = moving.Move_Speed;
 		Type ("frames 58");
 		float top = platform.position.y;
-		Assert.Equal (y + 58 * speed, top, 3);
+		Assert.Equal (y + 58 * speed * Time.deltaTime, top, 3);
 		Type ("frames 10");
 		Assert.Equal (-speed, moving.Move_Speed);
 		Assert.True (platform.position.y < top);
