@@ -48,8 +48,8 @@ public class Floor_State : MonoBehaviour {
 			A_Manager.Check_Achievement ();
 			is_Touched = true;							// Marking it as touched so the player cannot get points from touching it again
 
-			Text Text_Score = GameObject.Find ("Overlay/Text_Score").GetComponent<Text>() as Text;
-			ParticleSystem Efect = GameObject.Find ("Main Camera/Particle").GetComponent <ParticleSystem>() as ParticleSystem;
+			Text Text_Score = GameObject.Find ("Overlay/Text_Score").GetComponent<Text>();
+			ParticleSystem Efect = GameObject.Find ("Main Camera/Particle").GetComponent <ParticleSystem>();
 
 			Level.Game_Score += Touch_Score;		// Call upon the variable inside the Level_Movement then change it based on the player
 			Text_Score.text = Level.Game_Score.ToString ();
@@ -59,17 +59,17 @@ public class Floor_State : MonoBehaviour {
 			switch (Touch_Score) 						// Switch
 			{
 			case 1:
-				Success = GameObject.Find ("Sounds/Success_Easy").GetComponent<AudioSource>() as AudioSource;
+				Success = GameObject.Find ("Sounds/Success_Easy").GetComponent<AudioSource>();
 				Success.Play ();
 				Efect.maxParticles = 5;
 				break;
 			case 2:
-				Success = GameObject.Find ("Sounds/Success_Medium").GetComponent<AudioSource>() as AudioSource;
+				Success = GameObject.Find ("Sounds/Success_Medium").GetComponent<AudioSource>();
 				Success.Play ();
 				Efect.maxParticles = 10;
 				break;
 			case 4:
-				Success = GameObject.Find ("Sounds/Success_Hard").GetComponent<AudioSource>() as AudioSource;
+				Success = GameObject.Find ("Sounds/Success_Hard").GetComponent<AudioSource>();
 				PlayerPrefs.SetInt ("Currency_HScore", PlayerPrefs.GetInt ("Currency_HScore") + 1);
 				Success.Play ();
 				Efect.maxParticles = 20;

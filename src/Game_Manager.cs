@@ -88,7 +88,7 @@ public class Game_Manager : MonoBehaviour {
 
 	public void Toggle_Music()
 	{
-		AudioSource Music = GameObject.Find ("Audio Manager").GetComponent <AudioSource>() as AudioSource;
+		AudioSource Music = GameObject.Find ("Audio Manager").GetComponent <AudioSource>();
 
 		if (Music.mute == false) 								// Toggles the Background Music
 		{
@@ -114,7 +114,7 @@ public class Game_Manager : MonoBehaviour {
 	public void Toggle_Sound()
 	{
 
-		AudioSource[] Sounds = GameObject.Find ("Sounds").GetComponentsInChildren <AudioSource> () as AudioSource[];
+		AudioSource[] Sounds = GameObject.Find ("Sounds").GetComponentsInChildren <AudioSource> ();
 
 		// Each source flips on its own and T_Sound ends up matching the last one; this stays in
 		// step only while all sources share one mute state, as Reset_Variables sets.
@@ -150,8 +150,8 @@ public class Game_Manager : MonoBehaviour {
 
 	public void Reset_Variables()			// Called when the player is Dead, resets all previously saved variables
 	{
-		Audio_Manager AM = GameObject.Find ("Audio Manager").GetComponent <Audio_Manager>() as Audio_Manager;
-		AudioSource[] Sounds = GameObject.Find ("Sounds").GetComponentsInChildren <AudioSource> () as AudioSource[];
+		Audio_Manager AM = GameObject.Find ("Audio Manager").GetComponent <Audio_Manager>();
+		AudioSource[] Sounds = GameObject.Find ("Sounds").GetComponentsInChildren <AudioSource> ();
 
 		if (PlayerPrefs.GetInt ("T_Music") == 1) 				// Checks whether the Music is on/off then toggle it based on the choice
 		{
@@ -189,11 +189,11 @@ public class Game_Manager : MonoBehaviour {
 
 		// The list holds Buy_Buttons itself plus its active descendants; each one is hidden when a
 		// PlayerPrefs key with its own name holds 1.
-		Transform[] Transforms = GameObject.Find ("Characters_Menu/Buy_Buttons").GetComponentsInChildren<Transform>() as Transform[];
+		Transform[] Transforms = GameObject.Find ("Characters_Menu/Buy_Buttons").GetComponentsInChildren<Transform>();
 
 		foreach (Transform t in Transforms)						// Takes every Transform called in the GameObject as an array
 		{
-			Transform t_Asset = t.GetComponent<Transform>() as Transform;
+			Transform t_Asset = t.GetComponent<Transform>();
 			if (PlayerPrefs.GetInt(t_Asset.name) == 1)			// Check whether the Transform Object is bought or not
 			{
 				t_Asset.gameObject.SetActive (false);			// Disables the Transform Object if its already defined as bought
@@ -210,32 +210,32 @@ public class Game_Manager : MonoBehaviour {
 		// stores; an empty or unknown value falls back to Character_1.
 		if (PlayerPrefs.GetString ("Selected_Character") == "Character_1") 			// Checks which Character is selected then set it as default as well as shows it in the Game
 		{
-			Button_Object = GameObject.Find("Characters_Menu/Character_1").GetComponent<Button>()as Button;
+			Button_Object = GameObject.Find("Characters_Menu/Character_1").GetComponent<Button>();
 			Sprite_Object.GetComponent<SpriteRenderer> ().sprite = Button_Object.image.sprite;
 		} 
 		else if (PlayerPrefs.GetString ("Selected_Character") == "Character_2") 	// Checks which Character is selected then set it as default as well as shows it in the Game
 		{
-			Button_Object = GameObject.Find ("Characters_Menu/Character_2").GetComponent<Button> () as Button;
+			Button_Object = GameObject.Find ("Characters_Menu/Character_2").GetComponent<Button> ();
 			Sprite_Object.GetComponent<SpriteRenderer> ().sprite = Button_Object.image.sprite;
 		}
 		else if (PlayerPrefs.GetString ("Selected_Character") == "Character_3") 	// Checks which Character is selected then set it as default as well as shows it in the Game
 		{
-			Button_Object = GameObject.Find ("Characters_Menu/Character_3").GetComponent<Button> () as Button;
+			Button_Object = GameObject.Find ("Characters_Menu/Character_3").GetComponent<Button> ();
 			Sprite_Object.GetComponent<SpriteRenderer> ().sprite = Button_Object.image.sprite;
 		}
 		else if (PlayerPrefs.GetString ("Selected_Character") == "Character_4") 	// Checks which Character is selected then set it as default as well as shows it in the Game
 		{
-			Button_Object = GameObject.Find ("Characters_Menu/Character_4").GetComponent<Button> () as Button;
+			Button_Object = GameObject.Find ("Characters_Menu/Character_4").GetComponent<Button> ();
 			Sprite_Object.GetComponent<SpriteRenderer> ().sprite = Button_Object.image.sprite;
 		}
 		else if (PlayerPrefs.GetString ("Selected_Character") == "Character_5") 	// Checks which Character is selected then set it as default as well as shows it in the Game
 		{
-			Button_Object = GameObject.Find ("Characters_Menu/Character_5").GetComponent<Button> () as Button;
+			Button_Object = GameObject.Find ("Characters_Menu/Character_5").GetComponent<Button> ();
 			Sprite_Object.GetComponent<SpriteRenderer> ().sprite = Button_Object.image.sprite;
 		}
 		else
 		{
-			Button_Object = GameObject.Find ("Characters_Menu/Character_1").GetComponent<Button>()as Button;				// Just in case a problem occurs with
+			Button_Object = GameObject.Find ("Characters_Menu/Character_1").GetComponent<Button>();				// Just in case a problem occurs with
 			Sprite_Object.GetComponent<SpriteRenderer> ().sprite = Button_Object.image.sprite;								// the variables saved, just default it to
 																															// its original character
 		}
@@ -269,7 +269,7 @@ public class Game_Manager : MonoBehaviour {
 	/// </summary>
 	public void Buy_Character(Button button)
 	{
-		ParticleSystem Efect = GameObject.Find ("Main Camera/Particle").GetComponent <ParticleSystem>() as ParticleSystem;
+		ParticleSystem Efect = GameObject.Find ("Main Camera/Particle").GetComponent <ParticleSystem>();
 		int Currency = PlayerPrefs.GetInt ("Currency_HScore");		// Make sure the currency the player gets from every level is enough to buy an asset
 
 		if (Currency >= 10)		// Checks if the player currency is enough to buy the asset
@@ -279,7 +279,7 @@ public class Game_Manager : MonoBehaviour {
 			temp_Currency -= 10;
 			PlayerPrefs.SetInt ("Currency_HScore", temp_Currency);		// Subtracts the player currency so it wont carry over
 
-			AudioSource Success = GameObject.Find ("Sounds/Success_Hard").GetComponent<AudioSource>() as AudioSource;			// Sound description
+			AudioSource Success = GameObject.Find ("Sounds/Success_Hard").GetComponent<AudioSource>();			// Sound description
 			Success.Play ();
 
 			// GetComponentInParent checks the button's own object first, so the key is the
@@ -295,7 +295,7 @@ public class Game_Manager : MonoBehaviour {
 		}
 		else 
 		{
-			AudioSource Select = GameObject.Find ("Sounds/Death").GetComponent<AudioSource>() as AudioSource;			// Sound description if player don't have enough coints
+			AudioSource Select = GameObject.Find ("Sounds/Death").GetComponent<AudioSource>();			// Sound description if player don't have enough coints
 			Select.Play ();
 		}
 	}
