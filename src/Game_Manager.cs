@@ -193,14 +193,13 @@ public class Game_Manager : MonoBehaviour {
 
 		foreach (Transform t in Transforms)						// Takes every Transform called in the GameObject as an array
 		{
-			Transform t_Asset = t.GetComponent<Transform>();
-			if (PlayerPrefs.GetInt(t_Asset.name) == 1)			// Check whether the Transform Object is bought or not
+			if (PlayerPrefs.GetInt(t.name) == 1)			// Check whether the Transform Object is bought or not
 			{
-				t_Asset.gameObject.SetActive (false);			// Disables the Transform Object if its already defined as bought
+				t.gameObject.SetActive (false);			// Disables the Transform Object if its already defined as bought
 			}
 			else
 			{
-				t_Asset.gameObject.SetActive (true);			// Enables the Transform Object if no definition was found
+				t.gameObject.SetActive (true);			// Enables the Transform Object if no definition was found
 			}
 		}
 
@@ -275,9 +274,7 @@ public class Game_Manager : MonoBehaviour {
 		if (Currency >= 10)		// Checks if the player currency is enough to buy the asset
 		{
 			
-			int temp_Currency = PlayerPrefs.GetInt ("Currency_HScore");
-			temp_Currency -= 10;
-			PlayerPrefs.SetInt ("Currency_HScore", temp_Currency);		// Subtracts the player currency so it wont carry over
+			PlayerPrefs.SetInt ("Currency_HScore", Currency - 10);		// Subtracts the player currency so it wont carry over
 
 			AudioSource Success = GameObject.Find ("Sounds/Success_Hard").GetComponent<AudioSource>();			// Sound description
 			Success.Play ();
