@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class Audio_Manager : MonoBehaviour
 {
-	public static Audio_Manager	Temp;
+	public static Audio_Manager	Instance;
 
     public AudioSource		Music;
 	public AudioSource	 	Menu_Select;
@@ -21,9 +21,9 @@ public class Audio_Manager : MonoBehaviour
 
 	void Awake()
 	{
-		if(!Temp)
+		if(!Instance)
 		{
-			Temp = this;
+			Instance = this;
 			DontDestroyOnLoad(Music);
 		}
 		else

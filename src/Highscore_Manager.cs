@@ -10,7 +10,7 @@ public class Highscore_Manager : MonoBehaviour {
 	public int Score;
 	public int High_Score;
 	public int Currency_Score;
-	private static Highscore_Manager Temp;
+	private static Highscore_Manager Instance;
 
 	// Use this for initialization
 	void Start () {
@@ -19,11 +19,11 @@ public class Highscore_Manager : MonoBehaviour {
 
 	void Awake()			// Simple loads which resets the High Score to zero so its not carried over the next gameplay
 	{
-		if (!Temp) 
+		if (!Instance) 
 		{
-			Temp = this;
+			Instance = this;
 			
-			DontDestroyOnLoad (Temp);
+			DontDestroyOnLoad (Instance);
 		}
 		else
 		{ 

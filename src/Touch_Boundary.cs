@@ -9,13 +9,13 @@ public class Touch_Boundary : MonoBehaviour {
 	public AudioSource Death;
 	public int Random_Percent_Trigger;
 
-	private Game_Manager Game_Temp;
+	private Game_Manager Manager;
 
 
 	// Use this for initialization
 	void Start () {
 
-		Game_Temp = GameObject.Find ("Manager").GetComponent<Game_Manager> ();
+		Manager = GameObject.Find ("Manager").GetComponent<Game_Manager> ();
 	}
 
 	void OnTriggerEnter2D(Collider2D other)
@@ -27,7 +27,7 @@ public class Touch_Boundary : MonoBehaviour {
 		if (other.gameObject.tag == "Boundary") 					// Checks if it came from the boundary
 		{
 			Death.Play ();
-			Game_Temp.Game_Over_Open();
+			Manager.Game_Over_Open();
 			// Submits the saved best score, not the last round's score.
 			Social.ReportScore (PlayerPrefs.GetInt("HScore"), ConstantsClass.leaderboard_best_scores, (bool success) => {
 			});

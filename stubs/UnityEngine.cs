@@ -18,7 +18,7 @@ namespace UnityEngine {
 
 		public virtual string name { get; set; }
 
-		// false once the object is destroyed, as `!Temp` expects
+		// false once the object is destroyed, as `!Instance` expects
 		public static implicit operator bool (Object o) {
 			return (object)o != null && !o.destroyed;
 		}
